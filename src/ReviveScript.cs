@@ -1,0 +1,47 @@
+using UnityEngine;
+using UnityEngine.Playables;
+using EVP;
+
+
+public class ReviveScript : MonoBehaviour {
+
+
+	public GameObject Cars;
+    int levelNo;
+
+    int selectedCar;
+    GameplayScript Gameplay;
+
+	// Use this for initialization
+	void Start ()
+	{
+        selectedCar = PlayerPrefs.GetInt ("SelectedBus");
+        Cars = GameObject.Find ("Cars");
+        levelNo = PlayerPrefs.GetInt ("CurrentLevel",1);
+        Gameplay = FindObjectOfType<GameplayScript> ();
+		
+	}
+
+    private void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag.Equals("Player"))
+        {
+            Gameplay.RevivePos = this.gameObject.transform;
+            this.gameObject.transform.GetChild(0).gameObject.SetActive(false);
+        }
+    }
+    
+    public void ReviveCars()
+    {
+        FindObjectOfType<VehicleManager>().vehicles[selectedCar].gameObject.GetComponent<Rigidbody>().isKinematic = true;
+        Cars.transform.position = Gameplay.RevivePos.transform.position;
+        Cars.transform.rotation = Gameplay.RevivePos.transform.rotation;
+
+        FindObjectOfType<VehicleManager>().vehicles[selectedCar].gameObject.transform.localPosition = new Vector3(0,0,0);
+        FindObjectOfType<VehicleManager>().vehicles[selectedCar].gameObject.transform.localRotation = Quaternion.Euler(0,-90,0);
+        Camera.main.GetComponent<VehicleCameraController>().enabled = true;
+        StuntFailScript.isgamefail = false;
+        FindObjectOfType<VehicleManager>().vehicles[selectedCar].gameObject.GetComponent<Rigidbody>().isKinematic = false;
+    }
+	
+}
