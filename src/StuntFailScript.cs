@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class StuntFailScript : MonoBehaviour {
+
+    public static bool isgamefail;
+}
