@@ -218,7 +218,7 @@ public class BusSelectionScriptNew : MonoBehaviour {
         int carstatus = PlayerPrefs.GetInt("Bus" + currentBus + "Status");
         if (carstatus == 1 || currentBus == 0)
         {
-            PlayerPrefs.SetInt("SelectedBus", currentBus);
+            PlayerPrefs.SetInt("SelectedBus", currentBus + 1);
             int nextLevelIndex = PlayerPrefs.GetInt("CurrentLevel");
             CarSelectionMenu.SetActive(false);
             LevelSelectionMenu.SetActive(true);

@@ -14,7 +14,7 @@ public class ReviveScript : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
 	{
-        selectedCar = PlayerPrefs.GetInt ("SelectedBus");
+        selectedCar = PlayerPrefs.GetInt ("SelectedBus", 1) - 1;
         Cars = GameObject.Find ("Cars");
         levelNo = PlayerPrefs.GetInt ("CurrentLevel",1);
         Gameplay = FindObjectOfType<GameplayScript> ();
