@@ -17,7 +17,10 @@ namespace UnityEngine
 
     public class BoxCollider : Collider { }
 
-    public class Collision { }
+    public class Collision
+    {
+        public GameObject gameObject;
+    }
 
     public class AudioSource : Behaviour
     {

@@ -109,7 +109,7 @@ namespace UnityEngine
             clock += Time.deltaTime;
             foreach (Timer t in timers.ToList())
             {
-                if (!timers.Contains(t) || clock < t.due - 1e-6)
+                if (!timers.Contains(t) || clock < t.due - 1e-4)
                     continue;
                 if (t.routine != null)
                     Resume(t);
@@ -179,7 +179,8 @@ namespace UnityEngine
             }
         }
 
-        static void Report(Exception e) => Console.WriteLine(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
+        static void Report(Exception e) => Console.WriteLine(e.GetType().Name + ": " + e.Message + "\n"
+            + string.Join("\n", e.StackTrace.Split('\n').Where(line => !line.Contains("System.Reflection") && !line.Contains("InvokeStub"))));
 
         // Active objects first, so that each level's own FinalPosition is found.
         public static GameObject Find(string name) =>
