@@ -151,6 +151,7 @@ public static class Scenes
             passenger.AddComponent<splineMove>().enabled = false;
             passenger.AddComponent<Animator>();
             passenger.AddComponent<BoxCollider>();
+            passenger.AddComponent<PassengerScript>();
             GameObject checkpoint = Obj("Checkpoint", level, true, 0, 150);
             checkpoint.AddComponent<BoxCollider>();
             checkpoint.AddComponent<ReviveScript>();
