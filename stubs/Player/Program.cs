@@ -49,7 +49,7 @@ public static class Program
                     Engine.Send(Find(words[1]), "OnCollisionEnter", new Collision { gameObject = Find(words[2]) });
                     break;
                 case "show":
-                    Console.Write(Engine.Show(words.Length > 1 ? Find(words[1]) : null));
+                    Console.Write(Engine.Show(words.Length > 1 ? Find(string.Join(" ", words.Skip(1))) : null));
                     break;
                 case "prefs":
                     Console.Write(Engine.Prefs());
