@@ -24,12 +24,14 @@ public abstract class PlayerTest : IDisposable
 
     public void Dispose() => Console.SetOut(console);
 
-    // Loads the scene as the Player does, then plays the lines; returns what was printed.
+    // Loads the scene and runs its first frame as the Player does, then plays the lines; returns
+    // what was printed.
     protected static string Load(string scene, params string[] lines)
     {
         StringWriter output = new StringWriter();
         Console.SetOut(output);
         Engine.Load(scene);
+        Engine.Step();
         return output + Play(lines);
     }
 

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using UnityEngine;
 using Xunit;
 
 public class PlayerTests : PlayerTest
@@ -8,9 +7,9 @@ public class PlayerTests : PlayerTest
     [Fact]
     public void ThePlayerTakesTypedCommandsFromTheMenuIntoLevelOne()
     {
+        Load("MainMenu");
         StringWriter output = new StringWriter();
         Console.SetOut(output);
-        Engine.Load("MainMenu");
         Program.Run(new StringReader("click MainMenuScriptNew.PlayButtonClicked\nclick BusSelectionScriptNew.SelectButtonClicked\n"
             + "click LevelSelectionScript.LevelButtonClicked 0\nclick ObjectiveDialogScript.OkButtonClicked\nwait 3\nshow TimeText\nshow LevelText\nquit\nshow TimeText\n"));
         string printed = output.ToString();

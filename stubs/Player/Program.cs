@@ -13,6 +13,7 @@ public static class Program
     {
         Scenes.Register();
         Engine.Load("MainMenu");
+        Engine.Step();
         Run(Console.In);
     }
 
