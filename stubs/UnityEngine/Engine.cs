@@ -89,7 +89,7 @@ namespace UnityEngine
                 if (m.enabled && m.awake)
                     Send(m, on ? "OnEnable" : "OnDisable");
             }
-            foreach (Transform child in g.transform.Children.ToList())
+            foreach (Transform child in g.transform.children.ToList())
                 if (child.gameObject.activeSelf)
                     Activate(child.gameObject, on);
         }
@@ -203,7 +203,7 @@ namespace UnityEngine
             foreach (Component c in g.components.Skip(1))
                 text.Append(" | " + c);
             text.AppendLine();
-            foreach (Transform child in g.transform.Children)
+            foreach (Transform child in g.transform.children)
                 Show(child.gameObject, indent + "  ", text);
         }
 

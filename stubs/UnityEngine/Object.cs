@@ -109,11 +109,9 @@ namespace UnityEngine
     public class Transform : Component
     {
         Transform up;
-        readonly List<Transform> children = new List<Transform>();
+        internal readonly List<Transform> children = new List<Transform>();
         public Vector3 localPosition;
         public Quaternion localRotation = Quaternion.identity;
-
-        internal IEnumerable<Transform> Children => children;
 
         // Setting it keeps the world pose, as Unity does.
         public Transform parent
