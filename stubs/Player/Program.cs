@@ -41,10 +41,8 @@ public static class Program
                         Engine.Step();
                     break;
                 case "enter":
-                    Engine.Send(Find(words[1]), "OnTriggerEnter", Find(words[2]).GetComponent<Collider>());
-                    break;
                 case "exit":
-                    Engine.Send(Find(words[1]), "OnTriggerExit", Find(words[2]).GetComponent<Collider>());
+                    Engine.Send(Find(words[1]), words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", Find(words[2]).GetComponent<Collider>());
                     break;
                 case "collide":
                     Engine.Send(Find(words[1]), "OnCollisionEnter", new Collision { gameObject = Find(words[2]) });

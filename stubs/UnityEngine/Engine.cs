@@ -97,13 +97,14 @@ namespace UnityEngine
         public static void Step()
         {
             Time.deltaTime = Frame * Time.timeScale;
-            foreach (MonoBehaviour m in Live())
+            MonoBehaviour[] live = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>();
+            foreach (MonoBehaviour m in live)
                 if (!m.started && m.enabled && m.gameObject.activeInHierarchy)
                 {
                     m.started = true;
                     Send(m, "Start");
                 }
-            foreach (MonoBehaviour m in Live())
+            foreach (MonoBehaviour m in live)
                 if (m.started && m.enabled && m.gameObject.activeInHierarchy)
                     Send(m, "Update");
             clock += Time.deltaTime;
@@ -124,8 +125,6 @@ namespace UnityEngine
             }
             Flush();
         }
-
-        static List<MonoBehaviour> Live() => UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().ToList();
 
         internal static void Schedule(MonoBehaviour owner, string method, float time, float rate) =>
             timers.Add(new Timer { owner = owner, due = clock + time, method = method, rate = rate });
