@@ -153,6 +153,8 @@ public class MainMenuScriptNew : MonoBehaviour {
 
 		RateUsDialog.SetActive (false);
 
+		MainMenuButtons.SetActive (true);
+
 	}
 
 

@@ -34,7 +34,7 @@ public class MenuTests : PlayerTest
     public void TheMainMenuButtonsDoTheirJobs()
     {
         Load("MainMenu", "click MainMenuScriptNew.ShowRateDialog", "click MainMenuScriptNew.LaterButtonClicked");
-        Assert.False(Obj("RateUsDialog").activeSelf);
+        Assert.Equal(new[] { false, true }, Active("RateUsDialog", "MainMenuButtons"));
 
         Assert.Contains("Unity Ads: video shown", Play("click MainMenuScriptNew.QuitButtonClicked"));
         Assert.Equal(new[] { true, false }, Active("ExitDialog", "MainMenuButtons"));
