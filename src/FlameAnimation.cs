@@ -6,14 +6,6 @@ using UnityEngine.UI;
 
 
 
-#pragma warning disable 0168 // variable declared but not used.
-
-#pragma warning disable 0219 // variable assigned but not used.
-
-#pragma warning disable 0414 // private field assigned but not used.
-
-
-
 /// <summary>
 /// Loops through four flame sprites, each shown for 0.03 s, then hides the image and starts the
 /// loop again.

@@ -2,11 +2,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 public class GameCompleteScript : MonoBehaviour {
-	public GameCompleteScript ()
-	{
-
-	}
-
 	// Use this for initialization
 	void Start () {
 	

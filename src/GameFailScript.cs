@@ -4,12 +4,6 @@ using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
 public class GameFailScript : MonoBehaviour {
     public GameObject revivebtn;
-    public GameFailScript ()
-	{
-
-
-
-	}
 	// Use this for initialization
 	void Start () {
 	

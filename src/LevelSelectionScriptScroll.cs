@@ -6,12 +6,6 @@ using UnityEngine.SceneManagement;
 public class LevelSelectionScriptScroll : MonoBehaviour {
 		
 	
-	public LevelSelectionScriptScroll()
-	{
-		
-	}
-
-
 	// Use this for initialization
 	void Start () {
         Time.timeScale = 1.0f;
