@@ -20,7 +20,7 @@ public class ChallanPositionScript : MonoBehaviour {
 
     private void OnTriggerEnter(Collider other)
     {
-        if(other.GetComponent<Collider>().tag.Equals("challan") && !challandialouge.activeInHierarchy)
+        if(other.tag.Equals("challan") && !challandialouge.activeInHierarchy)
         {
             PlayerPrefs.SetFloat("JoyStickValX", 0);
             PlayerPrefs.SetFloat("JoyStickValY", 0);

@@ -36,37 +36,37 @@ public class ExitCarScript : MonoBehaviour {
         FindObjectOfType<VehicleCameraController>().smoothFollowSettings.followVelocity = false;
         FindObjectOfType<GameplayScript>().HideGameButtons();
         
-        carKinematic1.GetComponent<Rigidbody>().isKinematic = true;
-        carKinematic2.GetComponent<Rigidbody>().isKinematic = true;
-        carKinematic3.GetComponent<Rigidbody>().isKinematic = true;
-        carKinematic4.GetComponent<Rigidbody>().isKinematic = true;
+        carKinematic1.isKinematic = true;
+        carKinematic2.isKinematic = true;
+        carKinematic3.isKinematic = true;
+        carKinematic4.isKinematic = true;
 
         int selectedBus = PlayerPrefs.GetInt("SelectedBus", 1);
         if(selectedBus == 1)
         {
-            player.transform.position = playerPos1.transform.position;
+            player.transform.position = playerPos1.position;
         }
         else if(selectedBus == 2)
         {
-            player.transform.position = playerPos2.transform.position;
+            player.transform.position = playerPos2.position;
         }
         else if(selectedBus == 3)
         {
-            player.transform.position = playerPos3.transform.position;
+            player.transform.position = playerPos3.position;
         }
         else if (selectedBus == 4)
         {
-            player.transform.position = playerPos4.transform.position;
+            player.transform.position = playerPos4.position;
         }
 
     }
 
     public void CarKinematicFalse()
     {
-        carKinematic1.GetComponent<Rigidbody>().isKinematic = false;
-        carKinematic2.GetComponent<Rigidbody>().isKinematic = false;
-        carKinematic3.GetComponent<Rigidbody>().isKinematic = false;
-        carKinematic4.GetComponent<Rigidbody>().isKinematic = false;
+        carKinematic1.isKinematic = false;
+        carKinematic2.isKinematic = false;
+        carKinematic3.isKinematic = false;
+        carKinematic4.isKinematic = false;
 
     }
 
@@ -100,7 +100,7 @@ public class ExitCarScript : MonoBehaviour {
     private void StartDance()
     {
         Dancesound.enabled = true;
-        PlayerAnimator.transform.Find("Harry").gameObject.transform.parent = null;
+        PlayerAnimator.transform.Find("Harry").parent = null;
         FakePoliceMan.SetActive(true);
         FakePoliceMan.transform.position = PlayerAnimator.transform.position;
         PlayerAnimator.SetActive(false);

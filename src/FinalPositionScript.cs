@@ -105,8 +105,7 @@ public class FinalPositionScript : MonoBehaviour
     private void OnTriggerEnter(Collider other)
     {
         // Only the "Player" tag counts; other colliders entering do nothing.
-        string tag = other.GetComponent<Collider>().tag;
-        if (tag.Equals("Player"))
+        if (other.tag.Equals("Player"))
         {
             isInParkingPosition = true;
             parkingImage.gameObject.SetActive(true);
@@ -116,8 +115,7 @@ public class FinalPositionScript : MonoBehaviour
 
     private void OnTriggerExit(Collider other)
     {
-        string tag = other.GetComponent<Collider>().tag;
-        if (tag.Equals("Player"))
+        if (other.tag.Equals("Player"))
         {
             isInParkingPosition = false;
             // Leaving the spot clears the fill, so parking restarts from empty.

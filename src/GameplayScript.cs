@@ -37,7 +37,7 @@ public class GameplayScript : MonoBehaviour {
         int currentLevel = PlayerPrefs.GetInt("CurrentLevel", 1);
         SceneManagetScript manager = FindObjectOfType<SceneManagetScript>();
         // CurrentLevel is 1-based, so level 1 maps to CarsPos[0].
-        RevivePos = manager.CarsPos[currentLevel - 1].transform;
+        RevivePos = manager.CarsPos[currentLevel - 1];
     }
 
     // Use this for initialization

@@ -25,22 +25,22 @@ public class ReviveScript : MonoBehaviour {
     {
         if (other.gameObject.tag.Equals("Player"))
         {
-            Gameplay.RevivePos = this.gameObject.transform;
-            this.gameObject.transform.GetChild(0).gameObject.SetActive(false);
+            Gameplay.RevivePos = transform;
+            transform.GetChild(0).gameObject.SetActive(false);
         }
     }
     
     public void ReviveCars()
     {
-        FindObjectOfType<VehicleManager>().vehicles[selectedCar].gameObject.GetComponent<Rigidbody>().isKinematic = true;
-        Cars.transform.position = Gameplay.RevivePos.transform.position;
-        Cars.transform.rotation = Gameplay.RevivePos.transform.rotation;
+        FindObjectOfType<VehicleManager>().vehicles[selectedCar].GetComponent<Rigidbody>().isKinematic = true;
+        Cars.transform.position = Gameplay.RevivePos.position;
+        Cars.transform.rotation = Gameplay.RevivePos.rotation;
 
-        FindObjectOfType<VehicleManager>().vehicles[selectedCar].gameObject.transform.localPosition = new Vector3(0,0,0);
-        FindObjectOfType<VehicleManager>().vehicles[selectedCar].gameObject.transform.localRotation = Quaternion.Euler(0,-90,0);
+        FindObjectOfType<VehicleManager>().vehicles[selectedCar].transform.localPosition = new Vector3(0,0,0);
+        FindObjectOfType<VehicleManager>().vehicles[selectedCar].transform.localRotation = Quaternion.Euler(0,-90,0);
         Camera.main.GetComponent<VehicleCameraController>().enabled = true;
         StuntFailScript.isgamefail = false;
-        FindObjectOfType<VehicleManager>().vehicles[selectedCar].gameObject.GetComponent<Rigidbody>().isKinematic = false;
+        FindObjectOfType<VehicleManager>().vehicles[selectedCar].GetComponent<Rigidbody>().isKinematic = false;
     }
 	
 }

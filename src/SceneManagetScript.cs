@@ -24,7 +24,7 @@ public class SceneManagetScript : MonoBehaviour {
 		// Level numbers are 1-based, so index is levelno - 1; a value below 1 or above
 		// levels.Length throws IndexOutOfRangeException.
 		levels [levelno - 1].SetActive (true);
-		Mycars.transform.position = CarsPos [levelno - 1].transform.position;
-		Mycars.transform.rotation = CarsPos [levelno - 1].transform.rotation;
+		Mycars.transform.position = CarsPos [levelno - 1].position;
+		Mycars.transform.rotation = CarsPos [levelno - 1].rotation;
 	}
 }

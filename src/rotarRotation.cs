@@ -12,6 +12,6 @@ public class rotarRotation : MonoBehaviour
     void Update()
     {
         // Degrees per second, about 3.6 turns per second at 1280.
-        gameObject.transform.RotateAround(transform.position, transform.forward,speed* Time.deltaTime);
+        transform.RotateAround(transform.position, transform.forward,speed* Time.deltaTime);
     }
 }
