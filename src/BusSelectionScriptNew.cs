@@ -219,7 +219,6 @@ public class BusSelectionScriptNew : MonoBehaviour {
         if (carstatus == 1 || currentBus == 0)
         {
             PlayerPrefs.SetInt("SelectedBus", currentBus + 1);
-            int nextLevelIndex = PlayerPrefs.GetInt("CurrentLevel");
             CarSelectionMenu.SetActive(false);
             LevelSelectionMenu.SetActive(true);
             FindObjectOfType<LevelSelectionScript>().enabled = true;

@@ -278,8 +278,7 @@ public class GameplayScript : MonoBehaviour {
 		adcall++;
 		PlayerPrefs.SetInt ("AdCallVC", adcall);
 
-        float time = PlayerPrefs.GetFloat("Time");
-        print(time);
+        print(PlayerPrefs.GetFloat("Time"));
 
 	}
 

@@ -10,9 +10,6 @@ public class LevelManagerScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		LevelParent = GameObject.Find ("Levels");
-
-		// Neither value read here is used.
-		int currentLevel = PlayerPrefs.GetInt ("CurrentLevel", 1);
 	}
 
 	// Update is called once per frame

@@ -22,11 +22,11 @@ public class LevelSelectionScript : MonoBehaviour {
 		PlayerPrefs.SetInt ("CurrentLevel", selectedLevel + 1);
 
 		GameObject lockparent = GameObject.Find ("Locks");
-		for (int i = 0; i < 10; i++) {
+		for (int i = 0; i < locks.Length; i++) {
 			locks [i] = lockparent.transform.GetChild (i).gameObject;
 		}
 
-		for (int i = 0; i < 10; i++) {
+		for (int i = 0; i < locks.Length; i++) {
 			locks [i].SetActive (true);
 		}
 
